@@ -1,5 +1,5 @@
 // Stand-in for Unity's Addressables package: a catalog of objects by address or asset GUID, loaded on a
-// later turn, each load held by its handle until it is released.
+// later turn, each load held until its handle is released.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -9,14 +9,18 @@ namespace UnityEngine.AddressableAssets
 {
     public static class Addressables
     {
-        /// <summary>
-        /// What the Addressables build put in its catalog; the example and the tests fill it.
-        /// </summary>
+        // Filled by the example and the tests, as the Addressables build fills its catalog.
         public static readonly Dictionary<string, Object> Catalog = new Dictionary<string, Object>();
+
+        internal static readonly HashSet<Task> Held = new HashSet<Task>();
+
+        public static int LoadsHeld => Held.Count;
 
         public static AsyncOperationHandle<TObject> LoadAssetAsync<TObject>(object key)
         {
-            return new AsyncOperationHandle<TObject>(Load<TObject>(key));
+            var handle = new AsyncOperationHandle<TObject> { Task = Load<TObject>(key) };
+            Held.Add(handle.Task);
+            return handle;
         }
 
         public static AsyncOperationHandle<TObject> LoadAssetAsync<TObject>(AssetReference reference)
@@ -26,15 +30,17 @@ namespace UnityEngine.AddressableAssets
 
         public static void Release<TObject>(AsyncOperationHandle<TObject> handle)
         {
-            handle.Release();
+            if (!Held.Remove(handle.Task))
+                throw new InvalidOperationException("Attempting to release an invalid handle.");
         }
 
         private static async Task<TObject> Load<TObject>(object key)
         {
             await Task.Yield();
-            return key is string address && Catalog.TryGetValue(address, out var asset) && asset is TObject found
-                ? found
-                : default;
+            var address = key as string;
+            if (address != null && Catalog.TryGetValue(address, out var asset) && asset is TObject found)
+                return found;
+            return default;
         }
     }
 
@@ -53,33 +59,13 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
 {
     public struct AsyncOperationHandle<TObject>
     {
-        private readonly Operation _operation;
+        public Task<TObject> Task { get; internal set; }
 
-        internal AsyncOperationHandle(Task<TObject> load)
-        {
-            _operation = new Operation { Load = load };
-        }
-
-        public Task<TObject> Task => _operation.Load;
-
-        public TObject Result => _operation.Load.IsCompleted ? _operation.Load.Result : default;
+        public TObject Result => Task.IsCompleted ? Task.Result : default;
 
         public bool IsValid()
         {
-            return _operation != null && !_operation.Released;
-        }
-
-        internal void Release()
-        {
-            if (!IsValid())
-                throw new InvalidOperationException("Attempting to release an invalid handle.");
-            _operation.Released = true;
-        }
-
-        private class Operation
-        {
-            public Task<TObject> Load;
-            public bool Released;
+            return Task != null && UnityEngine.AddressableAssets.Addressables.Held.Contains(Task);
         }
     }
 }

@@ -8,9 +8,7 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        /// <summary>
-        /// What the build placed under Resources folders; the example and the tests fill it.
-        /// </summary>
+        // Filled by the example and the tests, as a build places objects under Resources folders.
         public static readonly Dictionary<string, Object> Objects = new Dictionary<string, Object>();
 
         public static ResourceRequest LoadAsync<T>(string path) where T : Object
