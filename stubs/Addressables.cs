@@ -52,6 +52,11 @@ namespace UnityEngine.AddressableAssets
         }
 
         public object RuntimeKey { get; }
+
+        public bool RuntimeKeyIsValid()
+        {
+            return !string.IsNullOrEmpty(RuntimeKey as string);
+        }
     }
 }
 

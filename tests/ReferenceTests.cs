@@ -52,19 +52,25 @@ namespace Mosaic.Assets.Runtime.Tests
                 Reference = new AssetReference("5f1c0a"), Address = "Items/Scroll",
             };
             var byAddress = new AddressableAssetReference<Sprite> { Address = "Items/Scroll" };
+            var unsetReference = new AddressableAssetReference<Sprite>
+            {
+                Reference = new AssetReference(""), Address = "Items/Scroll",
+            };
             var unknown = new AddressableAssetReference<Sprite> { Address = "Items/Missing" };
             var held = Addressables.LoadsHeld;
 
             unknown.Release();
-            await Task.WhenAll(byReference.LoadAsync(), byAddress.LoadAsync(), unknown.LoadAsync());
+            await Task.WhenAll(byReference.LoadAsync(), byAddress.LoadAsync(), unknown.LoadAsync(),
+                unsetReference.LoadAsync());
             Assert.Same(potion, byReference.Asset);
             Assert.Same(scroll, byAddress.Asset);
+            Assert.Same(scroll, unsetReference.Asset);
             Assert.Null(unknown.Asset);
-            Assert.Equal(held + 3, Addressables.LoadsHeld);
+            Assert.Equal(held + 4, Addressables.LoadsHeld);
             byReference.Release();
             byReference.Release();
             Assert.Null(byReference.Asset);
-            Assert.Equal(held + 2, Addressables.LoadsHeld);
+            Assert.Equal(held + 3, Addressables.LoadsHeld);
         }
     }
 }

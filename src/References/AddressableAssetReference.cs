@@ -20,7 +20,7 @@ namespace Mosaic.Assets.Runtime.References
         {
             // An unset Reference falls back to loading by the Address string; a set Reference
             // always wins over Address.
-            if (Reference == null)
+            if (Reference == null || !Reference.RuntimeKeyIsValid())
             {
                 handle = Addressables.LoadAssetAsync<T>(Address);
             }
