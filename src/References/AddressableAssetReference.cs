@@ -18,6 +18,7 @@ namespace Mosaic.Assets.Runtime.References
         
         public async Task LoadAsync()
         {
+            Release();
             // An unset Reference falls back to loading by the Address string; a set Reference
             // always wins over Address.
             if (Reference == null || !Reference.RuntimeKeyIsValid())
